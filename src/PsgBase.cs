@@ -143,10 +143,8 @@ public class ViewGrid : Form {
      public FlowLayoutPanel filters = new FlowLayoutPanel();
      public DataTable data = new DataTable();
      public Base editor;
-     Type type;
 
-public ViewGrid(Type _type) {
-     type = _type;
+public ViewGrid(Type type) {
      Button add = new Button();
      add.Text = "New";
      add.Click += (s, e) => Open(null);
@@ -185,7 +183,7 @@ public virtual void Choose(DataRowView row) {
 }
 
 public Base Open(object id) {
-     Base f = (Base) Activator.CreateInstance(type, this);
+     Base f = (Base) Activator.CreateInstance(editor.GetType(), this);
      f.ID = id;
      f.PsgStart();
      f.Show();
