@@ -51,16 +51,17 @@ public void OpenEditAndSave() {
      g.Choose(g.data.DefaultView[1]);
      Base f = (Base) Application.OpenForms[Application.OpenForms.Count - 1];
      Assert.Equal("United Package", Find(f, "edShipper").Text);
-     Find(f, "edPhone").Text = "5550000";
+     Find(f, "edPhone").Text = "(503) 555-0000";
      Assert.True(f.Save());
      Assert.True(f.IsDisposed);
-     Assert.Equal("5550000", Sql("SELECT phone FROM shippers WHERE shipperid = 2"));
+     Assert.Equal("(503) 555-0000", Sql("SELECT phone FROM shippers WHERE shipperid = 2"));
 }
 
 [Fact]
 public void RulesRefuseWithoutSaving() {
      Base f = new ViewGrid(typeof(Shippers.Shippers)).Open(1);
      psgTextBox phone = Find(f, "edPhone"), company = Find(f, "edShipper");
+     phone.PsgNumeric = true;
      phone.Text = "12ab";
      Assert.False(f.Save());
      Assert.NotEqual("", f.errors.GetError(phone));
