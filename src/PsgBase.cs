@@ -20,7 +20,7 @@ public interface IContext {
 }
 
 public class psgLabel : Label {
-     public int PsgIntl;
+     public Intl PsgIntl;
 }
 
 public class psgTextBox : TextBox {
@@ -31,7 +31,7 @@ public class psgTextBox : TextBox {
 public class Base : Form, IContext {
      public static string Db = Environment.GetEnvironmentVariable("PSG_DB");
      protected Panel panelAntet = new Panel();
-     public int PsgIntl;
+     public Intl PsgIntl;
      public object ID;
      public string alias_name;
      public string PsgFieldKey { get; set; }
