@@ -120,7 +120,7 @@ private System.ComponentModel.IContainer components = null;
      }
 
      private ShippersBE.ShippersDataTable table = new ShippersBE.ShippersDataTable();
-     private ShippersBE.ShippersRow rowA = null;
+     private ShippersBE.ShippersRow row = null;
 
 public Shippers() {
      InitializeComponent();
@@ -158,7 +158,7 @@ public override void PsgData(DataTable dt) {
      {
           case "SHIPPERS":
                this.table = (ShippersBE.ShippersDataTable) SetMainData(dt, this.table);
-               this.rowA = (ShippersBE.ShippersRow) this.table.Rows[0];
+               this.row = (ShippersBE.ShippersRow) this.table.Rows[0];
                break;
      }
 }
