@@ -35,7 +35,7 @@ public void ListShowsRowsAndCaptions() {
 public void FiltersNarrowTheList() {
      ViewGrid g = new ViewGrid(typeof(Shippers.Shippers));
      g.Show();
-     TextBox company = (TextBox) g.Controls.Find("companyname", true)[0];
+     Control company = g.Controls.Find("companyname", true)[0];
      company.Text = "E";
      Assert.Equal(2, g.grid.Rows.Count);
      g.Controls.Find("phone", true)[0].Text = "3199";
